@@ -9,13 +9,15 @@ public class HealthBar : MonoBehaviour {
 	public float difference;
 	public float originalValue, newValue;
 	public int player;
+	float startWidth;
 
 	// Use this for initialization
 	void Start () {
+		healthScale = gameObject.GetComponent<Transform>();
+		startWidth = healthScale.localScale.x;
 		maxHp = piece.maxHP;
 		updateHp();
 		getScaleNum();
-		healthScale = gameObject.GetComponent<Transform>();
 		player = piece.player;
 		
 	}
@@ -30,7 +32,7 @@ public class HealthBar : MonoBehaviour {
 	public void getScaleNum(){
 		scaleNum = hp / maxHp;
 		originalValue = this.renderer.bounds.min.x;
-		healthScale.localScale = new Vector3(healthScale.localScale.x * scaleNum, healthScale.localScale.y, healthScale.localScale.z);
+		healthScale.localScale = new Vector3(startWidth * scaleNum, healthScale.localScale.y, healthScale.localScale.z);
 		newValue = this.renderer.bounds.min.x;
 		newValue = this.renderer.bounds.min.x;
 		difference = newValue - originalValue;

@@ -9,13 +9,15 @@ public class HealthBars : MonoBehaviour {
 	public float difference;
 	public float originalValue, newValue;
 	public int player;
+	float startWidth;
 
 	// Use this for initialization
 	void Start () {
+		healthBar = gameObject.GetComponent<Transform>();
+		startWidth = healthBar.localScale.x;
 		maxHp = piece.maxHP;
 		updateHp();
 		getScaleNum();
-		healthBar = gameObject.GetComponent<Transform>();
 		player = piece.player;
 
 	}
@@ -30,7 +32,7 @@ public class HealthBars : MonoBehaviour {
 	public void getScaleNum(){
 		scaleNum = hp / maxHp;
 		originalValue = this.renderer.bounds.min.x;
-		healthBar.localScale = new Vector3(healthBar.localScale.x *scaleNum, healthBar.localScale.y, healthBar.localScale.z);
+		healthBar.localScale = new Vector3(startWidth * scaleNum, healthBar.localScale.y, healthBar.localScale.z);
 		newValue = this.renderer.bounds.min.x;
 		newValue = this.renderer.bounds.min.x;
 		difference = newValue - originalValue;

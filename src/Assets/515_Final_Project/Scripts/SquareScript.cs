@@ -33,7 +33,7 @@ public class SquareScript : MonoBehaviour {
 		if(boardScript.selectedPiece.player == 1 && pathable == 2 && attack[boardScript.mouseX, boardScript.mouseY].renderer.enabled){
 			boardScript.selectedPiece.Attack(attack[boardScript.mouseX, boardScript.mouseY].transform.position, row, column); //player should not be able to attack their own pieces
 		}
-		if(boardScript.selectedPiece.player == 2 && pathable == 1 && attack[boardScript.mouseX, boardScript.mouseY].renderer.enabled){
+		else if(boardScript.selectedPiece.player == 2 && pathable == 1 && attack[boardScript.mouseX, boardScript.mouseY].renderer.enabled){
 			boardScript.selectedPiece.Attack(attack[boardScript.mouseX, boardScript.mouseY].transform.position, row, column); //player should not be able to attack their own pieces
 		}
 		if(movement[boardScript.mouseX, boardScript.mouseY].renderer.enabled && boardScript.selectedPiece.player == boardScript.playerTurn){ //movement[boardScript.mouseX, boardScript.mouseY].renderer.enabled is only true if the piece can make this move

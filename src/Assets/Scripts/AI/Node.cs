@@ -947,14 +947,14 @@ public class Node : MonoBehaviour {
 	private void QueenTargets(int x, int y){
 		int numTargets = 0;
 		for (int i = -1; i < 2; i++) {
-			if (x + i < 9 && x + i > 0 && currentState [x + i, y, 0] == opponentTurn) {
+			if (x + i < 9 && x + i > 0 && currentState [x + i, y, 0] == playerTurn) {
 				numTargets++;
 			}
 		}
-		if (y + 1 < 9 && currentState [x, y + 1, 0] == opponentTurn) {
+		if (y + 1 < 9 && currentState [x, y + 1, 0] == playerTurn) {
 			numTargets++;
 		}
-		if (y - 1 > 0 && currentState [x, y - 1, 0] == opponentTurn) {
+		if (y - 1 > 0 && currentState [x, y - 1, 0] == playerTurn) {
 			numTargets++;
 		}
 		evalScore += numTargets;
