@@ -1,7 +1,6 @@
 // Starts the game at the main menu and reads typed commands from standard input:
 // click NAME, hover NAME, wait SECONDS.
 using System;
-using UnityEngine;
 
 Runner.Open (0);
 Runner.Settle ();

@@ -49,7 +49,7 @@ namespace UnityEngine
 		// Something is pending or moving.
 		public static bool Busy {
 			get {
-				return nextLevel >= 0 || timers.Count > 0 || objects.Exists (o => o.activeSelf && o.GetComponent<Rigidbody2D> () != null && o.GetComponent<Rigidbody2D> ().velocity != Vector2.zero);
+				return nextLevel >= 0 || timers.Count > 0 || objects.Exists (o => o.activeSelf && o.GetComponent<Rigidbody2D> () is Rigidbody2D body && body.velocity != Vector2.zero);
 			}
 		}
 

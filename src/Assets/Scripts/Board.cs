@@ -21,9 +21,10 @@ public class Board : MonoBehaviour {
 			for (int column = 1; column < 9; column++) {
 				Transform square = Instantiate (tile, new Vector3 (column - 4.5f, row - 4.5f, 0), Quaternion.identity) as Transform;
 				square.gameObject.name = gameObject.name + " " + row + " " + column;
-				if (square.GetComponent<SquareScript> () != null) {
-					square.GetComponent<SquareScript> ().SetRow (row);
-					square.GetComponent<SquareScript> ().SetColumn (column);
+				SquareScript squareScript = square.GetComponent<SquareScript> ();
+				if (squareScript != null) {
+					squareScript.SetRow (row);
+					squareScript.SetColumn (column);
 				}
 				thisBoard [row, column] = square.gameObject;
 			}

@@ -38,10 +38,11 @@ public class AIScript : MonoBehaviour {
 		string[,,] state = new string[10, 10, 2];
 		for (int row = 1; row < 9; row++) {
 			for (int column = 1; column < 9; column++) {
-				Transform piece = Board.script.thisBoard [row, column].GetComponent<SquareScript> ().pieceOnSquare;
-				if (piece != null) {
-					state [row, column, 0] = piece.GetComponent<PieceMoveScript> ().player.ToString ();
-					state [row, column, 1] = piece.GetComponent<PieceMoveScript> ().pieceType;
+				Transform onSquare = Board.script.thisBoard [row, column].GetComponent<SquareScript> ().pieceOnSquare;
+				if (onSquare != null) {
+					PieceMoveScript piece = onSquare.GetComponent<PieceMoveScript> ();
+					state [row, column, 0] = piece.player.ToString ();
+					state [row, column, 1] = piece.pieceType;
 				}
 			}
 		}
