@@ -34,7 +34,9 @@ public static class Runner
 				target.SendMessage ("OnMouseDown");
 			break;
 		case "wait":
-			for (float seconds = float.Parse (name); seconds > 0; seconds -= Engine.deltaTime)
+			if (!float.TryParse (name, out float seconds))
+				goto default;
+			for (; seconds > 0; seconds -= Engine.deltaTime)
 				Engine.Frame ();
 			break;
 		default:

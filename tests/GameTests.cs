@@ -87,6 +87,7 @@ public class GameTests : IDisposable
 	{
 		Runner.Open (0);
 		Runner.Settle ();
+		Assert.StartsWith ("commands:", Runner.Run ("wait soon"));
 		Play ("hover Play");
 		Assert.Equal ("play hover", GameObject.Find ("Play").GetComponent<SpriteRenderer> ().sprite.name);
 		Play ("hover Credits");
@@ -293,9 +294,10 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void TheQueensScoreCountsTheEnemiesHerIceHits ()
+	public void TheQueensScoreCountsTheEnemiesHerIceHitsAndThoseItKills ()
 	{
-		Open (false);
+		Open (false, ("Queen 2", 4, 4), ("Pawn 1", 5, 4), ("Knight 1", 6, 4), ("Bishop 1", 5, 5));
+		Combat ("Bishop 1").HP = 10;
 		string[,,] state = new string[10, 10, 2];
 		state [4, 4, 0] = "2";
 		state [4, 4, 1] = "Queen";
@@ -303,6 +305,7 @@ public class GameTests : IDisposable
 		Node root = UnityEngine.Object.Instantiate (AIScript.script.nodePrefab, Vector3.zero, Quaternion.identity) as Node;
 		root.Initialize ("", null, Vector2.zero, Vector2.zero, -1, state);
 		root.QueenAttack (state, 4, 4);
-		Assert.Equal (3, root.children.Cast<Node> ().Max (child => child.evalScore));
+		// her damage, the Bishop she kills beside the Pawn, the three she hits
+		Assert.Equal (10 + 23 + 3, root.children.Cast<Node> ().First (child => child.attackCoord == new Vector2 (5, 4)).evalScore);
 	}
 }

@@ -202,16 +202,16 @@ public class Node : MonoBehaviour {
 		if (pieceType == "Queen") {
 			for (int i = -1; i < 2; i++) {
 				//a)
-				if (Board.script.thisBoard [(int)attackCoord.x+i, (int)attackCoord.y].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<CombatMechanics> ().HP - damage <= 0) {
+				if (currentState [(int)attackCoord.x+i, (int)attackCoord.y, 0] == playerTurn && Board.script.thisBoard [(int)attackCoord.x+i, (int)attackCoord.y].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<CombatMechanics> ().HP - damage <= 0) {
 					evalScore += PieceValue (Board.script.thisBoard [(int)attackCoord.x+i, (int)attackCoord.y].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<PieceMoveScript> ().pieceType);
 				}
 			}
 			//b)
-			if (Board.script.thisBoard [(int)attackCoord.x, (int)attackCoord.y+1].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<CombatMechanics> ().HP - damage <= 0) {
+			if (currentState [(int)attackCoord.x, (int)attackCoord.y+1, 0] == playerTurn && Board.script.thisBoard [(int)attackCoord.x, (int)attackCoord.y+1].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<CombatMechanics> ().HP - damage <= 0) {
 				evalScore += PieceValue (Board.script.thisBoard [(int)attackCoord.x, (int)attackCoord.y+1].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<PieceMoveScript> ().pieceType);
 			}
 			//c)
-			if (Board.script.thisBoard [(int)attackCoord.x, (int)attackCoord.y-1].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<CombatMechanics> ().HP - damage <= 0) {
+			if (currentState [(int)attackCoord.x, (int)attackCoord.y-1, 0] == playerTurn && Board.script.thisBoard [(int)attackCoord.x, (int)attackCoord.y-1].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<CombatMechanics> ().HP - damage <= 0) {
 				evalScore += PieceValue (Board.script.thisBoard [(int)attackCoord.x, (int)attackCoord.y-1].GetComponent<SquareScript> ().pieceOnSquare.GetComponent<PieceMoveScript> ().pieceType);
 			}
 		}
@@ -320,6 +320,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x, y + i, 0] != "1" && copiedState[x,y+i,0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x, y + i, 0] = playerTurn;
+					copiedState [x, y + i, 1] = copiedState [x, y, 1];
 					RookAttack (copiedState, x, y + i);
 				} else {
 					break;
@@ -336,6 +337,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x, y - i, 0] != "1" && copiedState[x,y-i,0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x, y - i, 0] = playerTurn;
+					copiedState [x, y - i, 1] = copiedState [x, y, 1];
 					RookAttack (copiedState, x, y - i);
 				} else {
 					break;
@@ -352,6 +354,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x - i, y, 0] != "1" && copiedState[x-i,y,0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x -i, y, 0] = playerTurn;
+					copiedState [x -i, y, 1] = copiedState [x, y, 1];
 					RookAttack (copiedState, x-i, y);
 				} else {
 					break;
@@ -367,6 +370,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x + i, y, 0] != "1" && copiedState[x+i,y,0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x + i, y, 0] = playerTurn;
+					copiedState [x + i, y, 1] = copiedState [x, y, 1];
 					RookAttack (copiedState, x+i, y);
 				} else {
 					break;
@@ -455,6 +459,7 @@ public class Node : MonoBehaviour {
 		if (x+2 < 9 && y+1 < 9 && copiedState [x+2, y+1, 0] != "1" && copiedState[x+2, y+1, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x+2, y+1, 0] = playerTurn;
+			copiedState [x+2, y+1, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x+2, y+1);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -462,6 +467,7 @@ public class Node : MonoBehaviour {
 		if (x+2 < 9 && y-1 > 0 && copiedState [x+2, y-1, 0] != "1" && copiedState[x+2, y-1, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x+2, y-1, 0] = playerTurn;
+			copiedState [x+2, y-1, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x+2, y-1);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -469,6 +475,7 @@ public class Node : MonoBehaviour {
 		if (x+1 < 9 && y+2 < 9 && copiedState [x+1, y+2, 0] != "1" && copiedState[x+1, y+2, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x+1, y+2, 0] = playerTurn;
+			copiedState [x+1, y+2, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x+1, y+2);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -476,6 +483,7 @@ public class Node : MonoBehaviour {
 		if (x+1 < 9 && y-2 > 0 && copiedState [x+1, y-2, 0] != "1" && copiedState[x+1, y-2, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x+1, y-2, 0] = playerTurn;
+			copiedState [x+1, y-2, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x+1, y-2);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -483,6 +491,7 @@ public class Node : MonoBehaviour {
 		if (x-2 > 0 && y+1 < 9 && copiedState [x-2, y+1, 0] != "1" && copiedState[x-2, y+1, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x-2, y+1, 0] = playerTurn;
+			copiedState [x-2, y+1, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x-2, y+1);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -490,6 +499,7 @@ public class Node : MonoBehaviour {
 		if (x-2 > 0 && y-1 > 0 && copiedState [x-2, y-1, 0] != "1" && copiedState[x-2, y-1, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x-2, y-1, 0] = playerTurn;
+			copiedState [x-2, y-1, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x-2, y-1);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -497,6 +507,7 @@ public class Node : MonoBehaviour {
 		if (x-1 > 0 && y+2 < 9 && copiedState [x-1, y+2, 0] != "1" && copiedState[x-1, y+2, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x-1, y+2, 0] = playerTurn;
+			copiedState [x-1, y+2, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x-1, y+2);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -504,6 +515,7 @@ public class Node : MonoBehaviour {
 		if (x-1 > 0 && y-2 > 0 && copiedState [x-1, y-2, 0] != "1" && copiedState[x-1, y-2, 0] != "2") {
 			copiedState [x, y, 0] = "0";
 			copiedState [x-1, y-2, 0] = playerTurn;
+			copiedState [x-1, y-2, 1] = copiedState [x, y, 1];
 			KnightAttack (copiedState, x-1, y-2);
 		}
 		copiedState = AIScript.script.MakeCopy (state);
@@ -572,6 +584,7 @@ public class Node : MonoBehaviour {
 					if (copiedState [x + i, y + j, 0] != "1" && copiedState [x + i, y + j, 0] != "2") {
 						copiedState [x, y, 0] = "0";
 						copiedState [x + i, y + j, 0] = playerTurn;
+						copiedState [x + i, y + j, 1] = copiedState [x, y, 1];
 						PawnAttack (copiedState, x + i, y + j);
 					}
 				}
@@ -609,6 +622,7 @@ public class Node : MonoBehaviour {
 			if (x + i < 9 && y + i < 9 && copiedState [x + i, y + i, 0] != "1" && copiedState[x+i, y+i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x + i, y + i, 0] = playerTurn;
+				copiedState [x + i, y + i, 1] = copiedState [x, y, 1];
 				BishopAttack (copiedState, x+i, y+i);
 			} else {
 				break;
@@ -621,6 +635,7 @@ public class Node : MonoBehaviour {
 			if (x + i < 9 && y - i > 0 && copiedState [x + i, y - i, 0] != "1" && copiedState[x+i, y-i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x + i, y - i, 0] = playerTurn;
+				copiedState [x + i, y - i, 1] = copiedState [x, y, 1];
 				BishopAttack (copiedState, x+i, y-i);
 			} else {
 				break;
@@ -633,6 +648,7 @@ public class Node : MonoBehaviour {
 			if (x - i > 0 && y + i < 9 && copiedState [x - i, y + i, 0] != "1" && copiedState[x-i, y+i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x - i, y + i, 0] = playerTurn;
+				copiedState [x - i, y + i, 1] = copiedState [x, y, 1];
 				BishopAttack (copiedState, x-i, y+i);
 			} else {
 				break;
@@ -645,6 +661,7 @@ public class Node : MonoBehaviour {
 			if (x - i > 0 && y - i > 0 && copiedState [x - i, y - i, 0] != "1" && copiedState[x-i, y-i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x - i, y - i, 0] = playerTurn;
+				copiedState [x - i, y - i, 1] = copiedState [x, y, 1];
 				BishopAttack (copiedState, x-i, y-i);
 			} else {
 				break;
@@ -734,6 +751,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x, y + i, 0] != "1" && copiedState [x, y + i, 0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x, y + i, 0] = playerTurn;
+					copiedState [x, y + i, 1] = copiedState [x, y, 1];
 					QueenAttack (copiedState, x, y + i);
 				} else {
 					break;
@@ -750,6 +768,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x, y - i, 0] != "1" && copiedState [x, y - i, 0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x, y - i, 0] = playerTurn;
+					copiedState [x, y - i, 1] = copiedState [x, y, 1];
 					QueenAttack (copiedState, x, y - i);
 				} else {
 					break;
@@ -766,6 +785,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x - i, y, 0] != "1" && copiedState [x - i, y, 0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x - i, y, 0] = playerTurn;
+					copiedState [x - i, y, 1] = copiedState [x, y, 1];
 					QueenAttack (copiedState, x - i, y);
 				} else {
 					break;
@@ -781,6 +801,7 @@ public class Node : MonoBehaviour {
 				if (copiedState [x + i, y, 0] != "1" && copiedState [x + i, y, 0] != "2") {
 					copiedState [x, y, 0] = string.Empty;
 					copiedState [x + i, y, 0] = playerTurn;
+					copiedState [x + i, y, 1] = copiedState [x, y, 1];
 					QueenAttack (copiedState, x + i, y);
 				} else {
 					break;
@@ -794,6 +815,7 @@ public class Node : MonoBehaviour {
 			if (x + i < 9 && y + i < 9 && copiedState [x + i, y + i, 0] != "1" && copiedState [x + i, y + i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x + i, y + i, 0] = playerTurn;
+				copiedState [x + i, y + i, 1] = copiedState [x, y, 1];
 				QueenAttack (copiedState, x + i, y + i);
 			} else {
 				break;
@@ -806,6 +828,7 @@ public class Node : MonoBehaviour {
 			if (x + i < 9 && y - i > 0 && copiedState [x + i, y - i, 0] != "1" && copiedState [x + i, y - i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x + i, y - i, 0] = playerTurn;
+				copiedState [x + i, y - i, 1] = copiedState [x, y, 1];
 				QueenAttack (copiedState, x + i, y - i);
 			} else {
 				break;
@@ -818,6 +841,7 @@ public class Node : MonoBehaviour {
 			if (x - i > 0 && y + i < 9 && copiedState [x - i, y + i, 0] != "1" && copiedState [x - i, y + i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x - i, y + i, 0] = playerTurn;
+				copiedState [x - i, y + i, 1] = copiedState [x, y, 1];
 				QueenAttack (copiedState, x - i, y + i);
 			} else {
 				break;
@@ -830,6 +854,7 @@ public class Node : MonoBehaviour {
 			if (x - i > 0 && y - i > 0 && copiedState [x - i, y - i, 0] != "1" && copiedState [x - i, y - i, 0] != "2") {
 				copiedState [x, y, 0] = "0";
 				copiedState [x - i, y - i, 0] = playerTurn;
+				copiedState [x - i, y - i, 1] = copiedState [x, y, 1];
 				QueenAttack (copiedState, x - i, y - i);
 			} else {
 				break;
@@ -848,7 +873,7 @@ public class Node : MonoBehaviour {
 		if (x +1 < 9 && y + 1 < 9 && copiedState [x + 1, y + 1, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y + 1), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y + 1), 1, state);
 			newNode.QueenTargets (x + 1, y + 1);
 		}
 		//right
@@ -856,7 +881,7 @@ public class Node : MonoBehaviour {
 		if (x + 1 < 9 && copiedState [x + 1, y,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y), 1, state);
 			newNode.QueenTargets (x + 1, y);
 		}
 		// far right
@@ -864,7 +889,7 @@ public class Node : MonoBehaviour {
 		if (x + 2 < 9  && copiedState [x + 2, y, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 2, y), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 2, y), 1, state);
 			newNode.QueenTargets (x + 2, y);
 		}
 		//far left
@@ -872,7 +897,7 @@ public class Node : MonoBehaviour {
 		if (x - 2 > 0 && copiedState [x - 2, y, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 2, y), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 2, y), 1, state);
 			newNode.QueenTargets (x - 2, y);
 		}
 		//far up
@@ -880,7 +905,7 @@ public class Node : MonoBehaviour {
 		if (y + 2 < 9 && copiedState [x, y + 2, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y + 2 ), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y + 2 ), 1, state);
 			newNode.QueenTargets (x, y + 2);
 		}
 		//far down
@@ -888,7 +913,7 @@ public class Node : MonoBehaviour {
 		if (y - 2 > 0 && copiedState [x, y - 2, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y - 2 ), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y - 2 ), 1, state);
 			newNode.QueenTargets (x, y - 2);
 		}
 		//down diagonal right
@@ -896,7 +921,7 @@ public class Node : MonoBehaviour {
 		if (x + 1 < 9 && y - 1 > 0 && copiedState [x + 1, y - 1,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y - 1), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y - 1), 1, state);
 			newNode.QueenTargets (x + 1, y - 1);
 		}
 		//up
@@ -904,7 +929,7 @@ public class Node : MonoBehaviour {
 		if (y + 1 < 9 && copiedState [x, y + 1,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x , y +1 ), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x , y +1 ), 1, state);
 			newNode.QueenTargets (x, y + 1);
 		}
 		//down
@@ -912,7 +937,7 @@ public class Node : MonoBehaviour {
 		if (y - 1 > 0 && copiedState [x, y - 1,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y - 1), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y - 1), 1, state);
 			newNode.QueenTargets (x, y - 1);
 		}
 		//up left diagonal
@@ -920,7 +945,7 @@ public class Node : MonoBehaviour {
 		if (x - 1 > 0 && y + 1 < 9 && copiedState [x - 1, y + 1, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y + 1 ), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y + 1 ), 1, state);
 			newNode.QueenTargets (x - 1, y + 1);
 		}
 		//left reg
@@ -928,7 +953,7 @@ public class Node : MonoBehaviour {
 		if (x - 1 > 0 && copiedState [x - 1, y, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y), 1, state);
 			newNode.QueenTargets (x - 1, y);
 		}
 		//down left diagonal
@@ -936,7 +961,7 @@ public class Node : MonoBehaviour {
 		if (x - 1 > 0 && y - 1 > 0 && copiedState [x - 1, y - 1, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y - 1 ), 0, state);
+			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y - 1 ), 1, state);
 			newNode.QueenTargets (x - 1, y - 1);
 		}
 		//for no change
