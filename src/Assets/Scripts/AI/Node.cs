@@ -50,7 +50,7 @@ public class Node : MonoBehaviour {
 	}
 
 	// Print the kids of a node
-	public void AddKids(){
+	public void PrintKids(){
 		for (int i = 0; i < children.Count; i ++) {
 			print (i);
 		}
@@ -673,64 +673,64 @@ public class Node : MonoBehaviour {
 
 	public void BishopAttack(string [ , , ] state, int x, int y){
 
-		int numFourAway = 0;
-		int numFiveAway = 0;
-		int numSixAway = 0;
-		int numSevenAway = 0;
-		int xFourAway = 0;
-		int yFourAway = 0;
-		int xFiveAway = 0;
-		int yFiveAway = 0;
-		int xSixAway = 0;
-		int ySixAway = 0;
-		int xSevenAway = 0;
-		int ySevenAway = 0;
+		int numUpLeft = 0;
+		int numDownLeft = 0;
+		int numUpRight = 0;
+		int numDownRight = 0;
+		int xUpLeft = 0;
+		int yUpLeft = 0;
+		int xDownLeft = 0;
+		int yDownLeft = 0;
+		int xUpRight = 0;
+		int yUpRight = 0;
+		int xDownRight = 0;
+		int yDownRight = 0;
 
 		for (int i = 1; i < 9; i++) {
 			//diagonal up right
 			if (x + i < 9 && y + i < 9 && state [x + i, y + i, 0] == opponentTurn) {
-				numSixAway++;
-				xSixAway = x + i;
-				ySixAway = y + i;
+				numUpRight++;
+				xUpRight = x + i;
+				yUpRight = y + i;
 			}
 			//diagonal down right
 			if (x + i < 9 && y - i > 0 && state [x + i, y - i, 0] == opponentTurn) {
-				numSevenAway++;
-				xSevenAway = x + i;
-				ySevenAway = y - i;
+				numDownRight++;
+				xDownRight = x + i;
+				yDownRight = y - i;
 			}
 			//diagonal up left
 			if (x - i > 0 && y + i < 9 && state [x - i, y + i, 0] == opponentTurn) {
-				numFourAway++;
-				xFourAway = x - i;
-				yFourAway = y + i;
+				numUpLeft++;
+				xUpLeft = x - i;
+				yUpLeft = y + i;
 			}
 			//diagonal down left
 			if (x - i > 0 && y - i > 0 && state [x - i, y - i, 0] == opponentTurn) {
-				numFiveAway++;
-				xFiveAway = x - i;
-				yFiveAway = y - i;
+				numDownLeft++;
+				xDownLeft = x - i;
+				yDownLeft = y - i;
 			}
 		}
-		if (numSixAway != 0) {
+		if (numUpRight != 0) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xSixAway, ySixAway), numSixAway, state);
+			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xUpRight, yUpRight), numUpRight, state);
 		}
-		if (numFourAway != 0) {
+		if (numUpLeft != 0) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xFourAway, yFourAway), numFourAway, state);
+			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xUpLeft, yUpLeft), numUpLeft, state);
 		}
-		if (numSevenAway != 0) {
+		if (numDownRight != 0) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xSevenAway, ySevenAway), numSevenAway, state);
+			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xDownRight, yDownRight), numDownRight, state);
 		}
-		if (numFiveAway != 0) {
+		if (numDownLeft != 0) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
-			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xFiveAway, yFiveAway), numFiveAway, state);
+			newNode.Initialize ("Bishop", this, new Vector2 (x, y), new Vector2 (xDownLeft, yDownLeft), numDownLeft, state);
 		}
 		newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 		AddChild (newNode);
