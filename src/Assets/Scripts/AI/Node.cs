@@ -866,99 +866,85 @@ public class Node : MonoBehaviour {
 
 	public void QueenAttack(string [ , , ] state, int x, int y){
 
-		string [ , , ] copiedState = AIScript.script.MakeCopy (state);
-
-
 		//up right diagonal
-		if (x +1 < 9 && y + 1 < 9 && copiedState [x + 1, y + 1, 0] == opponentTurn) {
+		if (x +1 < 9 && y + 1 < 9 && state [x + 1, y + 1, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y + 1), 1, state);
 			newNode.QueenTargets (x + 1, y + 1);
 		}
 		//right
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x + 1 < 9 && copiedState [x + 1, y,  0] == opponentTurn) {
+		if (x + 1 < 9 && state [x + 1, y,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y), 1, state);
 			newNode.QueenTargets (x + 1, y);
 		}
 		// far right
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x + 2 < 9  && copiedState [x + 2, y, 0] == opponentTurn) {
+		if (x + 2 < 9  && state [x + 2, y, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 2, y), 1, state);
 			newNode.QueenTargets (x + 2, y);
 		}
 		//far left
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x - 2 > 0 && copiedState [x - 2, y, 0] == opponentTurn) {
+		if (x - 2 > 0 && state [x - 2, y, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 2, y), 1, state);
 			newNode.QueenTargets (x - 2, y);
 		}
 		//far up
-		copiedState = AIScript.script.MakeCopy (state);
-		if (y + 2 < 9 && copiedState [x, y + 2, 0] == opponentTurn) {
+		if (y + 2 < 9 && state [x, y + 2, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y + 2 ), 1, state);
 			newNode.QueenTargets (x, y + 2);
 		}
 		//far down
-		copiedState = AIScript.script.MakeCopy (state);
-		if (y - 2 > 0 && copiedState [x, y - 2, 0] == opponentTurn) {
+		if (y - 2 > 0 && state [x, y - 2, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y - 2 ), 1, state);
 			newNode.QueenTargets (x, y - 2);
 		}
 		//down diagonal right
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x + 1 < 9 && y - 1 > 0 && copiedState [x + 1, y - 1,  0] == opponentTurn) {
+		if (x + 1 < 9 && y - 1 > 0 && state [x + 1, y - 1,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x + 1, y - 1), 1, state);
 			newNode.QueenTargets (x + 1, y - 1);
 		}
 		//up
-		copiedState = AIScript.script.MakeCopy (state);
-		if (y + 1 < 9 && copiedState [x, y + 1,  0] == opponentTurn) {
+		if (y + 1 < 9 && state [x, y + 1,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x , y +1 ), 1, state);
 			newNode.QueenTargets (x, y + 1);
 		}
 		//down
-		copiedState = AIScript.script.MakeCopy (state);
-		if (y - 1 > 0 && copiedState [x, y - 1,  0] == opponentTurn) {
+		if (y - 1 > 0 && state [x, y - 1,  0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x, y - 1), 1, state);
 			newNode.QueenTargets (x, y - 1);
 		}
 		//up left diagonal
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x - 1 > 0 && y + 1 < 9 && copiedState [x - 1, y + 1, 0] == opponentTurn) {
+		if (x - 1 > 0 && y + 1 < 9 && state [x - 1, y + 1, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y + 1 ), 1, state);
 			newNode.QueenTargets (x - 1, y + 1);
 		}
 		//left reg
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x - 1 > 0 && copiedState [x - 1, y, 0] == opponentTurn) {
+		if (x - 1 > 0 && state [x - 1, y, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y), 1, state);
 			newNode.QueenTargets (x - 1, y);
 		}
 		//down left diagonal
-		copiedState = AIScript.script.MakeCopy (state);
-		if (x - 1 > 0 && y - 1 > 0 && copiedState [x - 1, y - 1, 0] == opponentTurn) {
+		if (x - 1 > 0 && y - 1 > 0 && state [x - 1, y - 1, 0] == opponentTurn) {
 			newNode = Instantiate (nodePrefab, new Vector3 (0.0f, 40.0f, 0.0f), Quaternion.identity) as Node;
 			AddChild (newNode);
 			newNode.Initialize ("Queen", this, new Vector2 (x, y), new Vector2 (x - 1, y - 1 ), 1, state);
