@@ -34,7 +34,6 @@ public class HealthBar : MonoBehaviour {
 		originalValue = this.renderer.bounds.min.x;
 		healthScale.localScale = new Vector3(startWidth * scaleNum, healthScale.localScale.y, healthScale.localScale.z);
 		newValue = this.renderer.bounds.min.x;
-		newValue = this.renderer.bounds.min.x;
 		difference = newValue - originalValue;
 		if(healthScale.position.x < 0)
 			healthScale.position = new Vector3(healthScale.position.x -( difference * -1), healthScale.position.y, healthScale.position.z);
@@ -44,8 +43,8 @@ public class HealthBar : MonoBehaviour {
 	}
 	
 	public void updateHp(){
-		if(hp != 1 * piece.HP){
-			hp = 1 * piece.HP;
+		if(hp != piece.HP){
+			hp = piece.HP;
 			getScaleNum();
 		}
 	}

@@ -34,7 +34,6 @@ public class HealthBars : MonoBehaviour {
 		originalValue = this.renderer.bounds.min.x;
 		healthBar.localScale = new Vector3(startWidth * scaleNum, healthBar.localScale.y, healthBar.localScale.z);
 		newValue = this.renderer.bounds.min.x;
-		newValue = this.renderer.bounds.min.x;
 		difference = newValue - originalValue;
 		if(healthBar.position.x < 0)
 			healthBar.position = new Vector3(healthBar.position.x -( difference * -1), healthBar.position.y, healthBar.position.z);
@@ -44,8 +43,8 @@ public class HealthBars : MonoBehaviour {
 	}
 
 	public void updateHp(){
-		if(hp!=1 * piece.HP){
-			hp = 1 * piece.HP;
+		if(hp!=piece.HP){
+			hp = piece.HP;
 			getScaleNum();
 		}
 	}
