@@ -155,7 +155,7 @@ public class PieceMoveScript : MonoBehaviour
 		{
 
 			arrowInstance = Instantiate(arrow, transform.position, Quaternion.identity) as Transform;
-			(arrowInstance).GetComponent<ArrowMove>().player = player;
+			arrowInstance.GetComponent<ArrowMove>().player = player;
 
 			// the target here determines the rotation of the arrow and the direction that the arrow is going.
 			targetDirection = (targetPosition - transform.position);
@@ -181,7 +181,7 @@ public class PieceMoveScript : MonoBehaviour
 			{
 				arrowInstance.rotation = Quaternion.Euler (0, 0, 90);
 			}
-			(arrowInstance).GetComponent<ArrowMove>().target = targetDirection;
+			arrowInstance.GetComponent<ArrowMove>().target = targetDirection;
 		}
 
 		if (pieceType == "Bishop")
@@ -479,7 +479,7 @@ public class PieceMoveScript : MonoBehaviour
 	///////////////////////////
 	// PieceSort
 	// Big Switch case for each piece determined by the selected piece.
-	// calls another function that gets the OnOff of the Pieces.Movement Grid
+	// calls another function that gets the OnOff of the Movement Grid
 	public void PieceSort(string piece, string moveAttack, bool OnOff)
 	{
 		if (moveAttack == "move")
@@ -558,7 +558,7 @@ public class PieceMoveScript : MonoBehaviour
 	// square pathable is whats being changed. if the pathable is 0 then its moveable for both players
 
 	///////////////////////////////////////////////////
-	// Rook.Movement Movement
+	// Rook Movement
 	void RookMove(bool OnOff)
 	{
 		boardScript.squareBufferStart [0] = currentY;
@@ -608,7 +608,7 @@ public class PieceMoveScript : MonoBehaviour
 		
 	}
 	///////////////////////////////////////////////////
-	// Bishops.Movement Movement
+	// Bishops Movement
 	void BishopMove(bool OnOff)
 	
 	{
@@ -671,7 +671,7 @@ public class PieceMoveScript : MonoBehaviour
 		}
 	}
 	///////////////////////////////////////////////////
-	// Queens.Movement Movement
+	// Queens Movement
 	void QueenMove(bool OnOff)
 	{
 		boardScript.squareBufferStart [0] = currentY;
@@ -684,7 +684,7 @@ public class PieceMoveScript : MonoBehaviour
 		
 	}
 	///////////////////////////////////////////////////
-	// Kings.Movement Movement
+	// Kings Movement
 	void KingMove(bool OnOff)
 	{
 		
@@ -771,7 +771,7 @@ public class PieceMoveScript : MonoBehaviour
 		}
 	}
 	///////////////////////////////////////////////////
-	// Knights.Movement Movement
+	// Knights Movement
 	void KnightMove(bool OnOff)
 	{
 		boardScript.squareBufferStart [0] = currentY;
